@@ -26,7 +26,7 @@ public class BackScript : MonoBehaviour {
 		// gives null and this line throws.
 		anim["New Animation"].speed = 1f;
 		
-		anim["New Animation"].time = anim["New Animation"].length;
+		anim["New Animation"].time = 0f;
 		anim.Play ("New Animation");
 
 		// The main menu appears and car selection hides only one second after the animation

@@ -138,7 +138,7 @@ public class JobTests {
 	[Fact]
 	public void BackReturnsToTheMainMenuWithItsMusic() {
 		Assert.Equal("Background\nMainMenu  [Play]  [Exit]  [RateUs]  [MoreApps]\n", Type("Play", "Back"));
-		Assert.EndsWith("Music: MM\nBackground plays New Animation at speed 1 from 1s\n", printed.ToString());
+		Assert.EndsWith("Music: MM\nBackground plays New Animation at speed 1 from 0s\n", printed.ToString());
 	}
 
 	[Fact]
