@@ -11,7 +11,7 @@ public class PlayScript : MonoBehaviour {
 
 	public void CarSelectionPanel() {
 		SoundManager.GetComponent<SoundManagerScript>().SoundToPlay("BtnClick");
-		StartCoroutine(CarSelect()); ;
+		StartCoroutine(CarSelect());
 	}
 	/// <summary>
 	/// Plays the background animation backwards from its end, waits one second for it, then shows
