@@ -138,7 +138,7 @@ public static class Program {
 		cars.alertbackground = alertBackground;
 		cars.AlertCoins = alertCoins;
 		cars.mat = new Material();
-		cars.texture = Enumerable.Range(0, 5).Select(i => new Texture { name = "Car" + i }).ToArray();
+		cars.texture = Enumerable.Range(0, GameConstant.TotaMaterial).Select(i => new Texture { name = "Car" + i }).ToArray();
 		cars.Coins = Label(carSelection, "Coins", "");
 		cars.Coins.gameObject.AddComponent<CoinsControllerScript>().Coins = cars.Coins;
 		// The lock shows the price of the car shown, and hides with it.
