@@ -10,11 +10,11 @@ using Xunit;
 // The engine stand-in and the game keep static state.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each job through the example's scenes and the buttons that a user types.</summary>
-public class JobTests {
+/// <summary>Each feature through the example's scenes and the buttons that a user types.</summary>
+public class GameTests {
 	readonly StringWriter printed = new StringWriter();
 
-	public JobTests() {
+	public GameTests() {
 		Console.SetOut(printed);
 		PlayerPrefs.DeleteAll();
 		GameConstant.CarMaterial = 0;
